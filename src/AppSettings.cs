@@ -77,9 +77,7 @@ namespace Kernel
                 isoStore.CreateDirectory(_settingsDirectoryName);
             }
 
-            // OpenOrCreate does not truncate, so saving a shorter list leaves old trailing bytes
-            // that the next Load returns.
-            using (var stream = new IsolatedStorageFileStream(GetFileName(name), FileMode.OpenOrCreate, isoStore))
+            using (var stream = new IsolatedStorageFileStream(GetFileName(name), FileMode.Create, isoStore))
             {
                     stream.Write(values.ToArray(), 0, values.Count);
             }

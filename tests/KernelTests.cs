@@ -20,6 +20,16 @@ namespace Kernel.Tests
         }
 
         [Fact]
+        public void ByteListSavesOverwritesAndDefaults()
+        {
+            AppSettings.Save("Bytes", new List<byte> { 1, 2, 3 });
+            Assert.Equal(new byte[] { 1, 2, 3 }, AppSettings.Load("Bytes", 4, 0));
+            AppSettings.Save("Bytes", new List<byte> { 9 });
+            Assert.Equal(new byte[] { 9 }, AppSettings.Load("Bytes", 4, 0));
+            Assert.Equal(new byte[] { 7, 7, 7 }, AppSettings.Load("NeverSaved", 3, 7));
+        }
+
+        [Fact]
         public void PaidLaunchesAreCountedAndTrialLaunchesAreNot()
         {
             AppSettings.Save("RateAppLaunchNum", 7);
