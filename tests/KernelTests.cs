@@ -1,12 +1,16 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.IO;
+using Kernel.Resources;
 using Kernel.ViewModels;
 using Xunit;
 
 namespace Kernel.Tests
 {
-    // AppSettings and RateApp.CurrentLaunchNum are static: the tests that use them share this one
-    // class, so they never run in parallel.
+    // AppSettings, RateApp.CurrentLaunchNum and the console are static: the tests that use them
+    // share one collection, so they never run in parallel.
+    [Collection("Static state")]
     public class SettingsTests
     {
         [Fact]
@@ -43,6 +47,62 @@ namespace Kernel.Tests
                 new RateApp(false, false);
                 Assert.Equal(i, RateApp.CurrentLaunchNum);
             }
+        }
+    }
+
+    [Collection("Static state")]
+    public class RateDialogTests
+    {
+        // Starts the paid app the given number of times with the answer on standard input and
+        // returns what the prompt and the review page wrote.
+        static string Launch(int times, string answer)
+        {
+            var output = new StringWriter();
+            Console.SetOut(output);
+            Console.SetIn(new StringReader(answer));
+            for (int i = 0; i < times; i++)
+            {
+                new RateApp(false, true);
+            }
+            return output.ToString();
+        }
+
+        [Fact]
+        public void LocalizedStringsAreThere()
+        {
+            Assert.False(string.IsNullOrEmpty(KernelResources.BuyMessage));
+            Assert.False(string.IsNullOrEmpty(KernelResources.RateMessage));
+            Assert.Contains("42", string.Format(KernelResources.LaunchCountMessage, 42));
+        }
+
+        [Fact]
+        public void OkOnTheFifthLaunchRatesAndOpensTheReviewPage()
+        {
+            AppSettings.Save("RateAppLaunchNum", 0);
+            AppSettings.Save("RateAppCompleted", false);
+
+            Assert.Equal("", Launch(4, "OK\n"));
+            var shown = Launch(1, "ok\n");
+            Assert.Contains(string.Format(KernelResources.LaunchCountMessage, 5), shown);
+            Assert.Contains(KernelResources.RateMessage, shown);
+            Assert.Contains("review page", shown);
+            Assert.True((bool)AppSettings.Load("RateAppCompleted", false));
+            Assert.Equal("", Launch(95, "OK\n"));
+        }
+
+        [Fact]
+        public void OtherAnswerSavesNothingAndAsksAgainOnTheTwentiethLaunch()
+        {
+            AppSettings.Save("RateAppLaunchNum", 0);
+            AppSettings.Save("RateAppCompleted", false);
+
+            Launch(4, "");
+            var shown = Launch(1, "later\n");
+            Assert.Contains(KernelResources.RateMessage, shown);
+            Assert.DoesNotContain("review page", shown);
+            Assert.False((bool)AppSettings.Load("RateAppCompleted", false));
+            Assert.Equal("", Launch(14, "OK\n"));
+            Assert.Contains(string.Format(KernelResources.LaunchCountMessage, 20), Launch(1, "OK\n"));
         }
     }
 
