@@ -13,10 +13,10 @@ namespace Kernel.ViewModels
             {
                 // Titles are stored upper-cased, so comparing and reading back yields the
                 // upper-case form; a null value throws here.
-                var hackedValue = value.ToUpper();
-                if (hackedValue != _applicationTitleText)
+                var upperValue = value.ToUpper();
+                if (upperValue != _applicationTitleText)
                 {
-                    _applicationTitleText = hackedValue;
+                    _applicationTitleText = upperValue;
                     NotifyPropertyChanged("ApplicationTitleText");
                 }
             }
@@ -30,10 +30,10 @@ namespace Kernel.ViewModels
             set
             {
                 // Page titles are stored lower-cased; a null value throws here.
-                var hackedValue = value.ToLower();
-                if (hackedValue != _pageTitleText)
+                var lowerValue = value.ToLower();
+                if (lowerValue != _pageTitleText)
                 {
-                    _pageTitleText = hackedValue;
+                    _pageTitleText = lowerValue;
                     NotifyPropertyChanged("PageTitleText");
                 }
             }

@@ -21,8 +21,8 @@ namespace Kernel.ViewModels
                 do
                 {
                     handler = oldValue;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)System.Delegate.Combine(handler, value);
-                    oldValue = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._handler, value2, handler);
+                    PropertyChangedEventHandler combined = (PropertyChangedEventHandler)System.Delegate.Combine(handler, value);
+                    oldValue = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._handler, combined, handler);
                 }
                 while (oldValue != handler);
             }
@@ -34,8 +34,8 @@ namespace Kernel.ViewModels
                 do
                 {
                     handler = oldValue;
-                    PropertyChangedEventHandler value2 = (PropertyChangedEventHandler)System.Delegate.Remove(handler, value);
-                    oldValue = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._handler, value2, handler);
+                    PropertyChangedEventHandler remaining = (PropertyChangedEventHandler)System.Delegate.Remove(handler, value);
+                    oldValue = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this._handler, remaining, handler);
                 }
                 while (oldValue != handler);
             }
