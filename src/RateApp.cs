@@ -45,13 +45,11 @@ namespace Kernel
         {
             // Asks only on exactly the 5th, 20th and 100th paid launch; any other launch number
             // returns false without reading settings.
-            if ((CurrentLaunchNum == RateOnLaunchNum ||
+            if (CurrentLaunchNum == RateOnLaunchNum ||
                 CurrentLaunchNum == RateOnLaunchNum2 ||
-                CurrentLaunchNum == RateOnLaunchNum3))
+                CurrentLaunchNum == RateOnLaunchNum3)
             {
-                bool isRateCompleted;
-
-                isRateCompleted = (bool)AppSettings.Load(RateAppCompletedKey, false);
+                bool isRateCompleted = (bool)AppSettings.Load(RateAppCompletedKey, false);
 
                 if (!isRateCompleted)
                 {
