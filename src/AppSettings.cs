@@ -45,7 +45,7 @@ namespace Kernel
             // sizes the default list.
             if (isoStore.FileExists(fileName))
             {
-                using (var stream = new IsolatedStorageFileStream(GetFileName(name), FileMode.Open, isoStore))
+                using (var stream = new IsolatedStorageFileStream(fileName, FileMode.Open, isoStore))
                 {
                     var settings = new byte[stream.Length];
                     stream.Read(settings, 0, (int)stream.Length);
