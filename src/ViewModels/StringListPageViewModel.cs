@@ -5,7 +5,7 @@ namespace Kernel.ViewModels
     public class StringListPageViewModel : PageViewModel
     {
         /// <summary>
-        /// Starts non-empty-ready so bindings never see null; replacing the whole collection raises
+        /// Starts empty so bindings never see null; replacing the whole collection raises
         /// Items, while adding or removing items relies on the collection's own notices.
         /// </summary>
         ObservableCollection<StringViewModel> _items = new ObservableCollection<StringViewModel>();
